@@ -26,8 +26,11 @@ static class Program
 			first = 2;
 		}
 		if (first >= args.Length)
+		{
 			Console.WriteLine("Usage: Example [--lang LANGUAGE] SCENE ACTION...");
-		if (first >= args.Length || !Load(args[first]))
+			return 1;
+		}
+		if (!Load(args[first]))
 			return 1;
 
 		foreach (string action in args.Skip(first + 1))
@@ -46,9 +49,28 @@ static class Program
 		return 0;
 	}
 
+	// Each scene's objects, made in code as the scene would hold them.
+	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>
+	{
+		["GAAndroidTestScene"] = () =>
+		{
+			GameObject screen = Make("GAAndroidUIManager");
+			screen.AddComponent<GAAndroidUIManager>();
+			screen.AddComponent<GAAndroidEventListener>();
+		},
+		["GAWebTestScene"] = () => Make("GAAndroidUIManagerWeb").AddComponent<GAAndroidUIManagerWeb>(),
+		["MainScene"] = () =>
+		{
+			GAObj ga = new GAObj();
+			Make("mainScript").AddComponent<mainScript>().ga = ga;
+			foreach (var field in typeof(GAObj).GetFields())
+				field.SetValue(ga, Make(field.Name));
+		},
+	};
+
 	static bool Load(string level)
 	{
-		if (level != "GAAndroidTestScene" && level != "GAWebTestScene" && level != "MainScene")
+		if (!scenes.ContainsKey(level))
 		{
 			Console.WriteLine(level + " is not in this build");
 			return false;
@@ -60,21 +82,7 @@ static class Program
 		}
 		scene.Clear();
 
-		if (level == "GAAndroidTestScene")
-		{
-			GameObject screen = Make("GAAndroidUIManager");
-			screen.AddComponent<GAAndroidUIManager>();
-			screen.AddComponent<GAAndroidEventListener>();
-		}
-		else if (level == "GAWebTestScene")
-			Make("GAAndroidUIManagerWeb").AddComponent<GAAndroidUIManagerWeb>();
-		else
-		{
-			GAObj ga = new GAObj();
-			Make("mainScript").AddComponent<mainScript>().ga = ga;
-			foreach (var field in typeof(GAObj).GetFields())
-				field.SetValue(ga, Make(field.Name));
-		}
+		scenes[level]();
 		Send("Start");
 		Send("OnApplicationFocus", true);
 
