@@ -97,12 +97,12 @@ public sealed class GAAndroid : MonoBehaviour
 	/// <summary>
 	/// Argument order must match the plugin method's parameter order, since Call binds by position.
 	/// </summary>
-	static public void SendEvent(string Category, string Action, string Label, long Valuelong)
+	static public void SendEvent(string Category, string Action, string Label, long Value)
 	{
 		if (Application.platform != RuntimePlatform.Android)
 			return;
 
-		_plugin.Call("SendEvent", Category, Action, Label, Valuelong);
+		_plugin.Call("SendEvent", Category, Action, Label, Value);
 	}
 	static public void SendTiming(string Category, long Interval)
 	{

@@ -18,8 +18,8 @@ public class GAAndroidEventListener : MonoBehaviour
 				GAAndroidManager.onSomethingEvent -= onSomethingEvent;
 		}
 
-		private void onSomethingEvent( string adSpace )
+		private void onSomethingEvent( string result )
 		{
-				Debug.Log("onSomethingEvent: " + adSpace);
+				Debug.Log("onSomethingEvent: " + result);
 		}
 }

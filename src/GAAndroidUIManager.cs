@@ -46,8 +46,8 @@ public class GAAndroidUIManager : MonoBehaviour
 		}
 
 		
-		void OnApplicationPause(bool focus) {
-			tracer("OnApplicationPause " + focus);
+		void OnApplicationPause(bool pause) {
+			tracer("OnApplicationPause " + pause);
 		}
 		
 		void OnApplicationQuit()
